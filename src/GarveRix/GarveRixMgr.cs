@@ -64,7 +64,7 @@ namespace IntegratedVision
 
         private string SnippetFile
         {
-            get { return ("EasyBuilder\\GarveRix.cxd"); }
+            get { return "EasyBuilder\\GarveRix.cxd"; }
         }
         #endregion Snippet and UI
 
